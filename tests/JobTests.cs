@@ -82,9 +82,10 @@ namespace Camisa_Flamengo.Tests
 
             Input("btn_compartilhar");
 
-            Assert.True(File.Exists(Shared()));
+            string shared = Shared();
+            Assert.True(File.Exists(shared));
             if (shirt == "Btn_1981_branca")
-                Assert.Equal(Path.Combine(Xamarin.Essentials.FileSystem.CacheDirectory, "Manto.png"), Shared());
+                Assert.Equal(Path.Combine(Xamarin.Essentials.FileSystem.CacheDirectory, "Manto.png"), shared);
             Assert.Equal("DIGITE SEU NOME AQUI", Find<Entry>("entry_nome").Text);
             Assert.Equal("20", Find<Entry>("entry_nro").Text);
             Assert.True(Find<Button>("btn_salvar").IsVisible);
