@@ -106,8 +106,9 @@ namespace Camisa_Flamengo
         {
 
             // The share capture is taken a second time, from the same labels Save showed, with the
-            // share button and banner hidden.
+            // share button, back button and banner hidden.
             btn_compartilhar.IsVisible = false;
+            btn_voltar.IsVisible = false;
             admob.IsVisible = false;
          
 
@@ -153,6 +154,7 @@ namespace Camisa_Flamengo
        
             admob.IsVisible = true;
             btn_salvar.IsVisible = true;
+            btn_voltar.IsVisible = true;
 
 
         }

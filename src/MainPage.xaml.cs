@@ -88,10 +88,11 @@ namespace Camisa_Flamengo
         private async void btn_compartilhar_Clicked(object sender, EventArgs e)
         {
             btn_compartilhar.IsVisible = false;//desativa botão e admob
+            btn_voltar.IsVisible = false;
             admob.IsVisible = false;
 
-            // A second capture is taken here instead of reusing the first image; the share button
-            // and banner are hidden first so they stay out of it.
+            // A second capture is taken here instead of reusing the first image; the share button,
+            // back button and banner are hidden first so they stay out of it.
             string path = await CrossScreenshot.Current.CaptureAndSaveAsync();//faz uma captura da tela e armazena na variavel path
 
             await Share.RequestAsync(new ShareFileRequest
@@ -112,6 +113,7 @@ namespace Camisa_Flamengo
             Label_nro.IsVisible = false;
             admob.IsVisible = true;
             btn_salvar.IsVisible = true;
+            btn_voltar.IsVisible = true;
         }
 
         void DisableEvents()

@@ -97,10 +97,11 @@ namespace Camisa_Flamengo
         private async void btn_compartilhar_Clicked(object sender, EventArgs e)
         {
             btn_compartilhar.IsVisible = false;
+            btn_voltar.IsVisible = false;
             admob.IsVisible = false;
 
-            // Saves a second screenshot to get a file path to share; the share button and banner
-            // are hidden first so they stay out of the image.
+            // Saves a second screenshot to get a file path to share; the share button, back button
+            // and banner are hidden first so they stay out of the image.
             var image2 = await CrossScreenshot.Current.CaptureAndSaveAsync();
 
 
@@ -124,6 +125,7 @@ namespace Camisa_Flamengo
             Label_nro.IsVisible = false;
             admob.IsVisible = true;
             btn_salvar.IsVisible = true;
+            btn_voltar.IsVisible = true;
 
         }
 

@@ -79,8 +79,16 @@ namespace Camisa_Flamengo.Tests
             Assert.True(Find<Button>("btn_compartilhar").IsVisible);
             Assert.Single(Gallery().Except(before));
             Assert.Contains("[alert] Camisa Flamengo: O papel de parede foi salvo na sua galeria", output.ToString());
+            Find<Button>("btn_voltar").PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == nameof(VisualElement.IsVisible))
+                    output.WriteLine($"btn_voltar IsVisible={((Button)sender).IsVisible}");
+            };
 
             Input("btn_compartilhar");
+
+            // The share capture leaves Voltar out, as the saved one does, and the form brings it back.
+            Assert.Matches(@"btn_voltar IsVisible=False\s+\[share\][^\n]*\s+btn_voltar IsVisible=True", output.ToString());
 
             string shared = Shared();
             Assert.True(File.Exists(shared));
