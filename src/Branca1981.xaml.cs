@@ -35,9 +35,9 @@ namespace Camisa_Flamengo
             if (_shouldSetEvents)
             {
                 _shouldSetEvents = false;
-                CrossMTAdmob.Current.OnInterstitialLoaded += new EventHandler(Current_OnInterstitialLoaded);
-                CrossMTAdmob.Current.OnInterstitialOpened += new EventHandler(Current_OnInterstitialOpened);
-                CrossMTAdmob.Current.OnInterstitialClosed += new EventHandler(Current_OnInterstitialClosed);
+                CrossMTAdmob.Current.OnInterstitialLoaded += Current_OnInterstitialLoaded;
+                CrossMTAdmob.Current.OnInterstitialOpened += Current_OnInterstitialOpened;
+                CrossMTAdmob.Current.OnInterstitialClosed += Current_OnInterstitialClosed;
             }
         }
         void Current_OnInterstitialClosed(object sender, EventArgs e)
@@ -51,11 +51,9 @@ namespace Camisa_Flamengo
         void DisableEvents()
         {
             _shouldSetEvents = true;
-            // Removing a new delegate for the same instance method detaches the handler added in
-            // SetEvents.
-            CrossMTAdmob.Current.OnInterstitialLoaded -= new EventHandler(Current_OnInterstitialLoaded);
-            CrossMTAdmob.Current.OnInterstitialOpened -= new EventHandler(Current_OnInterstitialOpened);
-            CrossMTAdmob.Current.OnInterstitialClosed -= new EventHandler(Current_OnInterstitialClosed);
+            CrossMTAdmob.Current.OnInterstitialLoaded -= Current_OnInterstitialLoaded;
+            CrossMTAdmob.Current.OnInterstitialOpened -= Current_OnInterstitialOpened;
+            CrossMTAdmob.Current.OnInterstitialClosed -= Current_OnInterstitialClosed;
 
         }
         /////////ANUNCIO
@@ -167,9 +165,8 @@ namespace Camisa_Flamengo
             /////////ANUNCIO
 
 
-            Application current = Application.Current;
             // Replacing MainPage drops this page rather than popping it from a navigation stack.
-            current.MainPage = new Menu();
+            Application.Current.MainPage = new Menu();
         }
     }
 }
