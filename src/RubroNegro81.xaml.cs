@@ -76,7 +76,7 @@ namespace Camisa_Flamengo
             // The screenshot captures the whole screen, so every editing control, the back button
             // and the banner are hidden first; only the name and number labels stay, filled from
             // the entries, so the saved image shows the finished shirt alone.
-            admob.IsVisible = false; var image = await CrossScreenshot.Current.CaptureAndSaveAsync();
+            admob.IsVisible = false; await CrossScreenshot.Current.CaptureAndSaveAsync();
          
 
             await this.DisplayAlert("Camisa Flamengo", "O papel de parede foi salvo na sua galeria", "OK");
@@ -102,13 +102,13 @@ namespace Camisa_Flamengo
 
             // Saves a second screenshot to get a file path to share; the share button, back button
             // and banner are hidden first so they stay out of the image.
-            var image2 = await CrossScreenshot.Current.CaptureAndSaveAsync();
+            var path = await CrossScreenshot.Current.CaptureAndSaveAsync();
 
 
             await Share.RequestAsync(new ShareFileRequest
             {
                 Title = "Compartilhar camisa",
-                File = new ShareFile(image2)
+                File = new ShareFile(path)
             });
 
 
